@@ -1,0 +1,7 @@
+public enum WindowName
+{
+    Window_Bag,
+    Window_Pause,
+    Window_Result,
+    Window_CW
+}

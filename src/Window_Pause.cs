@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Window_Pause : MonoBehaviour
+{
+    public AdPanel m_MedAd;
+
+    void Awake()
+    {
+        m_MedAd = AdPanel.Create("MedAd");
+    }
+}
