@@ -102,6 +102,7 @@ public class AdManager : MonoBehaviour
                         // meantime; otherwise it stays hidden until ShowRectBanner.
                         if (m_ShowingRectBanner)
                         {
+                            HideRectAd();
                             m_MobRectBanner.Show();
                         }
                         else
@@ -166,8 +167,8 @@ public class AdManager : MonoBehaviour
 
         // Divides by dpi/160 to turn physical pixels into density-independent units. At 480 dpi
         // with a canvas scale factor of 1, the rectangle is 620/3 by 520/3, giving 206 x 173. A
-        // device reporting 0 dpi makes this divisor 0.
-        float dpi = Screen.dpi/160;
+        // device reporting 0 dpi (density unknown) is taken at the 160 dpi baseline.
+        float dpi = (Screen.dpi > 0 ? Screen.dpi : 160)/160;
         m_MobRectSize = new AdSize((int)(620f* UIRoot.Instance.m_Canvas.scaleFactor/ dpi), (int)(520f* UIRoot.Instance.m_Canvas.scaleFactor /  dpi));
         m_MobBannerSize = AdSize.Banner;
 
@@ -196,6 +197,7 @@ public class AdManager : MonoBehaviour
         Debug.Log("ShowRectBanner"+ m_ShowingRectBanner);
         // Shows the placeholder first, so the slot is not empty while the banner is still loading.
         ShoRectAd();
+        m_ShowingRectBanner = true;
         if (!m_MobRectLoaded)
         {
             //不展示失败
@@ -205,7 +207,6 @@ public class AdManager : MonoBehaviour
 
         HideRectAd();
         m_MobRectBanner.Show();
-        m_ShowingRectBanner = true;
     }
 
     public void HideRectBanner()
@@ -220,13 +221,13 @@ public class AdManager : MonoBehaviour
     {
         Debug.Log("ShowBanner");
         ShoDownAd();
+        m_ShowingBanner = true;
         if (!m_MobBannerLoaded)
         {
             Debug.Log("ShowBanner return");
             return;
         }
         m_MobBanner.Show();
-        m_ShowingBanner = true;
         HideDownAd();
     }
 

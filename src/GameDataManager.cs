@@ -329,7 +329,7 @@ public static class GameDataManager
         string tipMissionIndex = missionName + "-";
         for (int i = index + 1; i < MissionManager.Instance.m_MissionNow.m_StepMax + 1; i++)
         {
-            if (GameDataManager.IsUnlockTip(tipMissionIndex + i))
+            if (!GameDataManager.IsUnlockTip(tipMissionIndex + i))
             {
                 return i;
             }

@@ -56,6 +56,13 @@ public class AdManagerTests : GameTest
         Frames(2);
         Assert.True(Ads.m_MobBannerLoaded);
         Assert.False(placeholder.activeSelf);
+
+        Ads.LoadAdMobBanner();
+        Ads.ShowBanner();
+        Assert.True(placeholder.activeSelf);
+        Frames(1);
+        Assert.True(Ads.m_ShowingBanner);
+        Assert.False(placeholder.activeSelf);
     }
 
     [Fact]
@@ -77,6 +84,13 @@ public class AdManagerTests : GameTest
         MobileAds.Fill = true;
         Frames(6);
         Assert.True(Ads.m_MobRectLoaded);
+
+        Ads.LoadAdmobRectBanner();
+        Ads.ShowRectBanner();
+        Assert.True(pause.activeSelf && result.activeSelf);
+        Frames(1);
+        Assert.True(Ads.m_ShowingRectBanner);
+        Assert.False(pause.activeSelf || result.activeSelf);
     }
 
     [Fact]

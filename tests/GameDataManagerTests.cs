@@ -74,8 +74,8 @@ public class GameDataManagerTests : GameTest
         Assert.Equal(new[] { 1, 3, 4 }, unlock);
         Assert.Equal(1, GameDataManager.GetMissionFirstTipIndex(unlock));
         Assert.Equal(3, GameDataManager.getMissionNextTipIndex(1));
-        Assert.Equal(4, GameDataManager.getMissionNextLockTipIndex(3));
-        Assert.Equal(0, GameDataManager.getMissionNextLockTipIndex(4));
+        Assert.Equal(2, GameDataManager.getMissionNextLockTipIndex(1));
+        Assert.Equal(0, GameDataManager.getMissionNextLockTipIndex(2));
 
         mission.m_StepComplete[3] = mission.m_StepComplete[4] = true;
         Assert.Equal(2, GameDataManager.GetMissionFirstTipIndex(unlock));
