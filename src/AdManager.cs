@@ -560,16 +560,16 @@ public class AdManager : MonoBehaviour
     /// </summary>
     public static string Md5Sum(string strToEncrypt)
     {
-        System.Text.UTF8Encoding ue = new System.Text.UTF8Encoding();
+        UTF8Encoding ue = new UTF8Encoding();
         byte[] bytes = ue.GetBytes(strToEncrypt);
-        System.Security.Cryptography.MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+        MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
         byte[] hashBytes = md5.ComputeHash(bytes);
         string hashString = string.Empty;
         for (int i = 0; i < hashBytes.Length; i++)
         {
             // Each byte becomes two hex digits; for example, byte 10 becomes "0a" after padding.
             // The whole result is always 32 lowercase characters.
-            hashString += System.Convert.ToString(hashBytes[i], 16).PadLeft(2, '0');
+            hashString += Convert.ToString(hashBytes[i], 16).PadLeft(2, '0');
         }
         return hashString.PadLeft(32, '0');
     }
