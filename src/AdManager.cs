@@ -66,9 +66,9 @@ public class AdManager : MonoBehaviour
         {
             while (m_AdmobInfos.Count > 0)
             {
-                ADMobInfo dInfo = m_AdmobInfos.Dequeue();
-                Debug.Log("m_AdmobInfos.Dequeue" + dInfo);
-                switch (dInfo)
+                ADMobInfo info = m_AdmobInfos.Dequeue();
+                Debug.Log("m_AdmobInfos.Dequeue" + info);
+                switch (info)
                 {
                     case ADMobInfo.InterFailedToLoad:
                         // Retries after 10 seconds instead of at once, so a network with no fill
@@ -119,7 +119,7 @@ public class AdManager : MonoBehaviour
                         });
                         // The in-game placeholder stays visible while the centre banner is missing
                         // and a reload is pending.
-                        ShoRectAd();
+                        ShowRectAd();
                         break;
                     case ADMobInfo.BannerLoaded:
                         Debug.Log(" 加载底部广告成功");
@@ -143,7 +143,7 @@ public class AdManager : MonoBehaviour
                         {
                             LoadAdMobBanner();
                         });
-                        ShoDownAd();
+                        ShowDownAd();
                         break;
                     default:
                         break;
@@ -178,7 +178,7 @@ public class AdManager : MonoBehaviour
 
         LoadAdmobInter();
 
-        Vungle.onAdFinishedEvent += onVungleInterFinishedEvent;
+        Vungle.onAdFinishedEvent += onVungleAdFinishedEvent;
 
         Vungle.init(AppConst.VungleId, AppConst.VungleAdIds);
         // Index 0 is the interstitial fallback and index 1 the rewarded fallback; ShowAd and
@@ -196,7 +196,7 @@ public class AdManager : MonoBehaviour
     {
         Debug.Log("ShowRectBanner"+ m_ShowingRectBanner);
         // Shows the placeholder first, so the slot is not empty while the banner is still loading.
-        ShoRectAd();
+        ShowRectAd();
         m_ShowingRectBanner = true;
         if (!m_MobRectLoaded)
         {
@@ -220,7 +220,7 @@ public class AdManager : MonoBehaviour
     public void ShowBanner()
     {
         Debug.Log("ShowBanner");
-        ShoDownAd();
+        ShowDownAd();
         m_ShowingBanner = true;
         if (!m_MobBannerLoaded)
         {
@@ -349,7 +349,7 @@ public class AdManager : MonoBehaviour
         }
     }
 
-    private void ShoDownAd()
+    private void ShowDownAd()
     {
         Window_Bag window = WindowManager.Instance.GetWindow<Window_Bag>(WindowName.Window_Bag);
         if (window && window.gameObject.activeSelf)
@@ -369,35 +369,35 @@ public class AdManager : MonoBehaviour
         }
     }
 
-    private void ShoRectAd()
+    private void ShowRectAd()
     {
-        Window_Pause window = WindowManager.Instance.GetWindow<Window_Pause>(WindowName.Window_Pause);
-        if (window && window.gameObject.activeSelf)
+        Window_Pause pauseWindow = WindowManager.Instance.GetWindow<Window_Pause>(WindowName.Window_Pause);
+        if (pauseWindow && pauseWindow.gameObject.activeSelf)
         {
-            window.m_MedAd.Show();
-            window.m_MedAd.enabled = true;
+            pauseWindow.m_MedAd.Show();
+            pauseWindow.m_MedAd.enabled = true;
         }
-        Window_Result window2 = WindowManager.Instance.GetWindow<Window_Result>(WindowName.Window_Result);
-        if (window2 && window2.gameObject.activeSelf)
+        Window_Result resultWindow = WindowManager.Instance.GetWindow<Window_Result>(WindowName.Window_Result);
+        if (resultWindow && resultWindow.gameObject.activeSelf)
         {
-            window2.m_MedAd.Show();
-            window2.m_MedAd.enabled = true;
+            resultWindow.m_MedAd.Show();
+            resultWindow.m_MedAd.enabled = true;
         }
     }
 
     private void HideRectAd()
     {
-        Window_Pause window = WindowManager.Instance.GetWindow<Window_Pause>(WindowName.Window_Pause);
-        if (window && window.gameObject.activeSelf)
+        Window_Pause pauseWindow = WindowManager.Instance.GetWindow<Window_Pause>(WindowName.Window_Pause);
+        if (pauseWindow && pauseWindow.gameObject.activeSelf)
         {
-            window.m_MedAd.Hide();
-            window.m_MedAd.enabled = false;
+            pauseWindow.m_MedAd.Hide();
+            pauseWindow.m_MedAd.enabled = false;
         }
-        Window_Result window2 = WindowManager.Instance.GetWindow<Window_Result>(WindowName.Window_Result);
-        if (window2 && window2.gameObject.activeSelf)
+        Window_Result resultWindow = WindowManager.Instance.GetWindow<Window_Result>(WindowName.Window_Result);
+        if (resultWindow && resultWindow.gameObject.activeSelf)
         {
-            window2.m_MedAd.Hide();
-            window2.m_MedAd.enabled = false;
+            resultWindow.m_MedAd.Hide();
+            resultWindow.m_MedAd.enabled = false;
         }
     }
 
@@ -520,9 +520,9 @@ public class AdManager : MonoBehaviour
     /// <summary>
     /// Shared by both Vungle placements. An incomplete view does not grant the reward.
     /// </summary>
-    public void onVungleInterFinishedEvent(string placeId, AdFinishedEventArgs arg)
+    public void onVungleAdFinishedEvent(string placeId, AdFinishedEventArgs arg)
     {
-        Debug.Log(placeId + " onVungleInterFinishedEvent event received." + "IsCompletedView:" + arg.IsCompletedView + "TimeWatched:" + arg.TimeWatched + "WasCallToActionClicked:" + arg.WasCallToActionClicked);
+        Debug.Log(placeId + " onVungleAdFinishedEvent event received." + "IsCompletedView:" + arg.IsCompletedView + "TimeWatched:" + arg.TimeWatched + "WasCallToActionClicked:" + arg.WasCallToActionClicked);
         GameManager.Instance.GameTimeScale(1);
         if (arg.IsCompletedView)
         {
