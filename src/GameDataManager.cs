@@ -264,11 +264,11 @@ public static class GameDataManager
         List<int> tipIndex = new List<int>();
         // Unlock keys are stored as "<mission number>-<step>", for example "3-2". Steps count from
         // 1 up to and including m_StepMax.
-        int tipName = (int)MissionManager.Instance.m_MissionNow.m_MissionName;
-        string tipMissionIndex = tipName + "-";
+        int missionName = (int)MissionManager.Instance.m_MissionNow.m_MissionName;
+        string tipMissionIndex = missionName + "-";
         for (int i = 1; i < MissionManager.Instance.m_MissionNow.m_StepMax + 1; i++)
         {
-            if (GameDataManager.IsUnlockTip(tipMissionIndex + i))
+            if (IsUnlockTip(tipMissionIndex + i))
             {
                 tipIndex.Add(i);
             }
@@ -304,8 +304,6 @@ public static class GameDataManager
     /// <returns></returns>
     public static int getMissionNextTipIndex(int index)
     {
-        int missionName = (int)MissionManager.Instance.m_MissionNow.m_MissionName;
-        string tipMissionIndex = missionName + "-";
         // Returns 0 when no later incomplete step exists. m_StepComplete must hold indexes up to
         // m_StepMax.
         for (int i = index+1; i < MissionManager.Instance.m_MissionNow.m_StepMax + 1; i++)
@@ -329,7 +327,7 @@ public static class GameDataManager
         string tipMissionIndex = missionName + "-";
         for (int i = index + 1; i < MissionManager.Instance.m_MissionNow.m_StepMax + 1; i++)
         {
-            if (!GameDataManager.IsUnlockTip(tipMissionIndex + i))
+            if (!IsUnlockTip(tipMissionIndex + i))
             {
                 return i;
             }
@@ -343,12 +341,11 @@ public static class GameDataManager
     /// </summary>
     public static float getJumpTime(Vector3 pointV, Vector3 jumpV)
     {
-        float tf1 = Mathf.Abs(pointV.x - jumpV.x);
-        float tf2 = Mathf.Abs(pointV.y - jumpV.y);
+        float dx = Mathf.Abs(pointV.x - jumpV.x);
+        float dy = Mathf.Abs(pointV.y - jumpV.y);
         //水平是把速度单位 变到车选中点的距离
         const float jumpSpeed =320f;
         //哪个水平差最大就用那个速度为时间，如果水平相等就用垂直的,什么都不动的情况直接为0
-        float tJumpTime = tf1 < tf2 ? tf2 / jumpSpeed : tf1 / jumpSpeed;
-        return tJumpTime;
+        return dx < dy ? dy / jumpSpeed : dx / jumpSpeed;
     }
 }
