@@ -46,29 +46,29 @@ public class CoroutineManager : MonoBehaviour {
         }
     }
 
-    public void DelayStart(Action Action)
+    public void DelayStart(Action action)
     {
-        StartCoroutine(Delay(Action));
+        StartCoroutine(Delay(action));
     }
 
-    public void DelayStart(float Time,Action Action)
+    public void DelayStart(float seconds,Action action)
     {
-        StartCoroutine(Delay(Time,Action));
+        StartCoroutine(Delay(seconds,action));
     }
 
     /// <summary>
     /// Runs the action on the next frame.
     /// </summary>
-    private IEnumerator Delay(Action Action)
+    private IEnumerator Delay(Action action)
     {
         yield return 1;
-        Action();
+        action();
     }
 
-    private IEnumerator Delay(float Time, Action Action)
+    private IEnumerator Delay(float seconds, Action action)
     {
-        yield return new WaitForSeconds(Time);
-        Action();
+        yield return new WaitForSeconds(seconds);
+        action();
     }
     #endregion
 }
